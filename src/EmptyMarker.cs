@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds no state, and its constructor does nothing at all.
+/// </summary>
+internal class EmptyMarker {
+	public EmptyMarker() {
+	}
+}
