@@ -67,6 +67,11 @@ public class Constants : MonoBehaviour
 	};
 
 	public static readonly string RSC_STR_LEVEL_THREE_STAR = "estrelinha_difuse_prata";
+	/// <summary>
+	/// Sound clips, loaded as these names plus a two-digit id: "Sounds/sfx06" is effect 6.
+	/// </summary>
+	public static readonly string RSC_STR_BGM = "Sounds/bgm";
+	public static readonly string RSC_STR_SFX = "Sounds/sfx";
 
 	public static readonly string SAVE_CUTSCENE01_VIEWED = "SAVE_CUTSCENE01_VIEWED";
 	public static readonly string SAVE_CURRENT_GALAXY = "SAVE_CURRENT_GALAXY";

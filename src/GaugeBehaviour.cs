@@ -22,5 +22,10 @@ public class GaugeBehaviour : MonoBehaviour {
 	}
 
 	public void IncrementGauge() {
+		if(isBGM) {
+			soundManager.SetBGMVolume(soundManager.GetBGMGlobalVolume() + 1);
+		} else {
+			soundManager.SetSfxVolume(soundManager.GetSfxGlobalVolume() + 1);
+		}
 	}
 }

@@ -1,0 +1,65 @@
+using System;
+using Xunit;
+using UnityEngine;
+
+// The engine's state is static: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Scenes as the game's scenes would hold them, built in code on the engine stand-in.
+static class Game {
+	public static void Start(Action<string> scene = null) {
+		EngineHost.Reset();
+		MenuIngamePopup.showVictoryScreen = MenuIngamePopup.showTryAgainScreen = MenuIngamePopup.showPauseMenu = false;
+		EngineHost.BuildScene = name => {
+			Camera();
+			if(name == "Loading") Loading();
+			if(name.StartsWith("World")) {
+				new GameObject("Star").tag = "Star";
+				new GameObject("Star").tag = "Star";
+			}
+			scene?.Invoke(name);
+		};
+	}
+
+	public static GameObject Camera() {
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.transform.position = new Vector3(0, 10, 0);
+		camera.AddComponent<Camera>();
+		camera.AddComponent<SepiaToneEffect>();
+		return camera;
+	}
+
+	public static void Loading() {
+		GameObject tip = Tappable("Tip", Vector3.zero);
+		tip.tag = "TipText";
+		Awake<LoadingBehaviour>(new GameObject("Loading"), loading => {
+			loading.tips = new TextAsset("0#1#2#3#4#5");
+			loading.minimumLoadingTime = 1;
+		});
+	}
+
+	// An object with the parts a 3D button or star has: collider, renderer and a text.
+	public static GameObject Tappable(string name, Vector3 position) {
+		GameObject go = new GameObject(name);
+		go.transform.position = position;
+		go.AddComponent<Collider>();
+		go.AddComponent<Renderer>();
+		go.AddComponent<TextMesh>();
+		return go;
+	}
+
+	// Inspector fields are set before Awake, as a scene sets them.
+	public static T Awake<T>(GameObject go, Action<T> set) where T : Component, new() {
+		go.active = false;
+		T component = go.AddComponent<T>();
+		set(component);
+		go.active = true;
+		return component;
+	}
+
+	public static void Tap(GameObject go) {
+		Vector3 p = UnityEngine.Camera.main.WorldToScreenPoint(go.transform.position);
+		EngineHost.Click(p.x, Screen.height - p.y);
+	}
+}
