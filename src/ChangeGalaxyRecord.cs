@@ -13,6 +13,7 @@ public class ChangeGalaxyRecord : MenuNextBehaviour{
     // Use this for initialization
 	void Start () {	
 		if(!Util.isGalaxyUnlock(nextGalaxy)){
+			gameObject.active = false;
 		}
 	}
 	

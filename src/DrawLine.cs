@@ -29,6 +29,9 @@ public class DrawLine : MonoBehaviour {
 		Vector3 lastPoint = Constants.LEVEL_MAP_STARS_POSITION[0];
 		int loopTimes = getIndexOfLastUnlockLevel(); 
 		for(int i = 1; i <= loopTimes; i++) {
+			createLine(lastPoint, Constants.LEVEL_MAP_STARS_POSITION[i], lineSizeLarge, lineColorLarge);
+			createLine(lastPoint, Constants.LEVEL_MAP_STARS_POSITION[i], lineSizeSmall, lineColorSmall);
+			lastPoint = Constants.LEVEL_MAP_STARS_POSITION[i];
 		}
 	}
 	
@@ -65,8 +68,8 @@ public class DrawLine : MonoBehaviour {
 		int ret = 0;
 		for(int i = Constants.MAX_LEVEL_PER_WORLD -1; i >0; i--) {
 			float score = PlayerPrefs.GetFloat(string.Format("World{0:D2}-Level{1:D2}-score",galaxy,  i));
-			// galaxy is 1-based while the time table's world index is 0-based.
-			if(score > 0 && score <= Constants.LEVELS_TIME[galaxy - 1,i,2]) {
+			// galaxy and i are 1-based while the time table's indices are 0-based.
+			if(score > 0 && score <= Constants.LEVELS_TIME[galaxy - 1,i - 1,2]) {
 				ret = i;
 				break;
 			}

@@ -15,6 +15,7 @@ public class FloatingBehaviour : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		direction = 1;
+		simulateAccelerometer = !useAccelerometer;
 		currentFactor = UnityEngine.Random.Range(0.5f, 1);
 		initialAccelerometer = Input.acceleration;
 		// Negated so the landscape formulas below give tilt relative to the starting pose, e.g.

@@ -58,9 +58,9 @@ public class HUDBehaviour : MonoBehaviour {
 		GUI.Label(starCountRect, s, style);
 
 		float time = mGameController.GetLevelTime();
-		// Elapsed seconds split into minutes, seconds and the milliseconds part; 75.5 gives
-		// "01:15.500", because D2 is only a minimum width.
-		s = string.Format("{0:D2}:{1:D2}.{2:D2}", 
+		// Elapsed seconds split into minutes, seconds and the milliseconds part; 75.05 gives
+		// "01:15.050".
+		s = string.Format("{0:D2}:{1:D2}.{2:D3}", 
 		                  (int)(time / 60),
 		                  (int)(time % 60),
 		                  (int)(time * 1000 % 1000));

@@ -165,8 +165,8 @@ public class MenuIngamePopup : MonoBehaviour {
         textStyle.normal.textColor = Color.red;
 
         float score = Util.getGoldTime(gameController.getCurrentWorld(), gameController.getCurrentLevel());
-        // Whole seconds plus thousandths, padded to at least two digits. 7.5 shows as "7.500".
-        GUI.Label(tryAgainRecordTextRect, "Record = " + ((int)score) + "." + ((int)(score * 1000) % 1000).ToString("D2"), textStyle);
+        // Whole seconds plus thousandths, padded to three digits. 7.05 shows as "7.050".
+        GUI.Label(tryAgainRecordTextRect, "Record = " + ((int)score) + "." + ((int)(score * 1000) % 1000).ToString("D3"), textStyle);
         textStyle.normal.textColor = originalColor;
 
         // Centred over each button at 40% of its width and 4/7 of its height. Home sits one button
@@ -205,7 +205,7 @@ public class MenuIngamePopup : MonoBehaviour {
 
         // The key is the scene name from MenuController plus "-score". A missing key reads as 0.
         float score = PlayerPrefs.GetFloat(MenuController.GetInstance().GetSceneToLoad() + "-score");
-        GUI.Label(victoryRecordRect, "Record = " + ((int)score) + "." + ((int)(score * 1000) % 1000).ToString("D2"), textStyle);
+        GUI.Label(victoryRecordRect, "Record = " + ((int)score) + "." + ((int)(score * 1000) % 1000).ToString("D3"), textStyle);
         textStyle.normal.textColor = originalColor;
 
         originalColor = textStyle.normal.textColor;
@@ -213,7 +213,7 @@ public class MenuIngamePopup : MonoBehaviour {
 
 
         float yourscore = gameController.GetLevelTime();
-        GUI.Label(victoryYourRecordRect, "Your Time = " + ((int)yourscore) + "." + ((int)(yourscore * 1000) % 1000).ToString("D2"), textStyle);
+        GUI.Label(victoryYourRecordRect, "Your Time = " + ((int)yourscore) + "." + ((int)(yourscore * 1000) % 1000).ToString("D3"), textStyle);
         textStyle.normal.textColor = originalColor;
 
         GUI.Label(new Rect(0, 85, Screen.width, 80), "Victory", textBigStyle);

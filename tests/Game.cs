@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Xunit;
 using UnityEngine;
 
@@ -13,10 +14,7 @@ static class Game {
 		EngineHost.BuildScene = name => {
 			Camera();
 			if(name == "Loading") Loading();
-			if(name.StartsWith("World")) {
-				new GameObject("Star").tag = "Star";
-				new GameObject("Star").tag = "Star";
-			}
+			if(name.StartsWith("World") || name.StartsWith("Extra")) Level();
 			scene?.Invoke(name);
 		};
 	}
@@ -30,11 +28,32 @@ static class Game {
 		return camera;
 	}
 
+	// Two stars, the HUD and the overlays.
+	public static void Level() {
+		new GameObject("Star").tag = "Star";
+		new GameObject("Star").tag = "Star";
+		GameObject ui = new GameObject("UI");
+		HUDBehaviour hud = ui.AddComponent<HUDBehaviour>();
+		hud.style = new GUIStyle();
+		hud.styleButton = new GUIStyle();
+		MenuIngamePopup popup = ui.AddComponent<MenuIngamePopup>();
+		popup.buttonStyle = popup.buttonFlippedStyle = popup.textStyle = popup.textBigStyle = new GUIStyle();
+		popup.starTextureGold = new Texture2D(64, 64) { name = "gold" };
+		popup.starTextureSilver = new Texture2D(64, 64) { name = "silver" };
+		popup.starTextureBronze = new Texture2D(64, 64) { name = "bronze" };
+	}
+
+	public static TextAsset Text(string file) {
+		return new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, file)));
+	}
+
+	public static LoadingBehaviour loading;
+
 	public static void Loading() {
 		GameObject tip = Tappable("Tip", Vector3.zero);
 		tip.tag = "TipText";
-		Awake<LoadingBehaviour>(new GameObject("Loading"), loading => {
-			loading.tips = new TextAsset("0#1#2#3#4#5");
+		loading = Awake<LoadingBehaviour>(new GameObject("Loading"), loading => {
+			loading.tips = Text("Tips.txt");
 			loading.minimumLoadingTime = 1;
 		});
 	}
@@ -56,6 +75,16 @@ static class Game {
 		set(component);
 		go.active = true;
 		return component;
+	}
+
+	public static GuiDraw Drawn(string text) {
+		return EngineHost.Drawn.Find(d => d.text == text);
+	}
+
+	// Clicks the centre of the n-th button drawn in the last frame.
+	public static void ClickButton(int n) {
+		Rect r = EngineHost.Drawn.FindAll(d => d.kind == "Button")[n].rect;
+		EngineHost.Click(r.x + r.width / 2, r.y + r.height / 2);
 	}
 
 	public static void Tap(GameObject go) {

@@ -1,0 +1,47 @@
+using Xunit;
+using UnityEngine;
+
+public class LevelTests {
+	static GameController Level(string scene) {
+		Game.Start();
+		GameController game = GameController.GetInstance();
+		game.PlayLevel("1", "1");
+		Application.LoadLevel(scene);
+		return game;
+	}
+
+	[Fact]
+	public void HudShowsStarsTimeInMedalColoursCountdownAndHints() {
+		Level("World01-Level01");
+		EngineHost.Frame(0.5f);
+		Assert.Equal("0/2", Game.Drawn("0/2").text);
+		Assert.Equal(new Color(1f, 0.73f, 0.19f), Game.Drawn("00:00.000").color);
+		Assert.NotNull(Game.Drawn("3").text);
+		Assert.Equal(640, Game.Drawn("Boost").rect.y);
+		for(int i = 0; i < 3; i++) EngineHost.Frame(1f);
+		GameObject.FindGameObjectWithTag("Star").active = false;
+		EngineHost.Frame(75.05f);
+		Assert.Equal(Color.red, Game.Drawn("01:15.050").color);
+		Assert.NotNull(Game.Drawn("1/2").text);
+		Assert.Null(Game.Drawn("1").text);
+		EngineHost.Frame();
+		Assert.Equal(768, Game.Drawn("Boost").rect.y);
+	}
+
+	[Fact]
+	public void VictoryShowsRecordYourTimeAndMedalThenNextPlaysTheNextLevel() {
+		GameController game = Level("World01-Level01");
+		Util.saveLevelScore("World01-Level01", 9f);
+		for(int i = 0; i < 3; i++) EngineHost.Frame(1f);
+		foreach(GameObject star in GameObject.FindGameObjectsWithTag("Star")) star.active = false;
+		EngineHost.Frame(7.05f);
+		EngineHost.Frame();
+		Assert.NotNull(Game.Drawn("Record = 7.050").text);
+		Assert.NotNull(Game.Drawn("Your Time = 7.050").text);
+		Assert.Contains(EngineHost.Drawn, d => d.texture == "gold");
+		Assert.NotNull(Game.Drawn("Next").text);
+		Assert.Equal(Color.white, Game.Drawn("00:07.050").color);
+		Game.ClickButton(0);
+		Assert.Equal("World01-Level02", MenuController.GetInstance().GetSceneToLoad());
+	}
+}
