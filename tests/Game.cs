@@ -17,6 +17,7 @@ static class Game {
 			if(name.StartsWith("World") || name.StartsWith("Extra")) Level();
 			scene?.Invoke(name);
 		};
+		Camera();
 	}
 
 	public static GameObject Camera() {
@@ -81,8 +82,9 @@ static class Game {
 		return EngineHost.Drawn.Find(d => d.text == text);
 	}
 
-	// Clicks the centre of the n-th button drawn in the last frame.
+	// Clicks the centre of the n-th button on screen.
 	public static void ClickButton(int n) {
+		EngineHost.Frame();
 		Rect r = EngineHost.Drawn.FindAll(d => d.kind == "Button")[n].rect;
 		EngineHost.Click(r.x + r.width / 2, r.y + r.height / 2);
 	}

@@ -44,4 +44,62 @@ public class LevelTests {
 		Game.ClickButton(0);
 		Assert.Equal("World01-Level02", MenuController.GetInstance().GetSceneToLoad());
 	}
+
+	[Fact]
+	public void PauseAndTryAgainResumeRestartAndGiveUp() {
+		GameController game = Level("World01-Level01");
+		EngineHost.Frame(3f);
+		game.setPauseGame(true);
+		Game.ClickButton(0);
+		Assert.False(MenuIngamePopup.showPauseMenu);
+		EngineHost.Frame(1f);
+		Assert.Equal(1f, game.GetLevelTime());
+		game.setPauseGame(true);
+		Game.ClickButton(1);
+		Assert.True(game.isCountDownActivy());
+		Assert.Contains("Flurry: Reset - scene:World01-Level01", EngineHost.Log);
+		MenuIngamePopup.showTryAgainScreen = true;
+		Game.ClickButton(0);
+		Assert.NotNull(Game.Drawn("Record = 10.000").text);
+		Assert.False(MenuIngamePopup.showTryAgainScreen);
+		Assert.Contains("Flurry: IGM - Retry - scene:World01-Level01", EngineHost.Log);
+		MenuIngamePopup.showTryAgainScreen = true;
+		Game.ClickButton(1);
+		Assert.False(MenuIngamePopup.showTryAgainScreen);
+		Assert.Equal("MenuScene", MenuController.GetInstance().GetSceneToLoad());
+	}
+
+	[Fact]
+	public void TryAgainComesBeforeVictoryAndVictoryBeforePause() {
+		Level("World01-Level01");
+		MenuIngamePopup.showTryAgainScreen = MenuIngamePopup.showVictoryScreen = MenuIngamePopup.showPauseMenu = true;
+		EngineHost.Frame();
+		Assert.Equal(new[] { "Try Again", null, null }, new[] { Game.Drawn("Try Again").text, Game.Drawn("Victory").text, Game.Drawn("Paused").text });
+		MenuIngamePopup.showTryAgainScreen = false;
+		EngineHost.Frame();
+		Assert.Equal(new[] { "Victory", null }, new[] { Game.Drawn("Victory").text, Game.Drawn("Paused").text });
+		MenuIngamePopup.showVictoryScreen = false;
+		EngineHost.Frame();
+		Assert.NotNull(Game.Drawn("Paused").text);
+	}
+
+	// At 1280x800 the victory record sits at a fixed place.
+	[Fact]
+	public void VictoryGoesToExtraChallengesThenRecordsThenTheNextLevel() {
+		GameController game = Level("World01-Level01");
+		Screen.width = 1280;
+		Screen.height = 800;
+		game.setExtraChallenge(true);
+		game.setCameFromRecords(true);
+		string[] routes = { "ExtraChallenges", "Records-World01", "LevelMap01" };
+		foreach(string route in routes) {
+			Application.LoadLevel("World01-Level01");
+			MenuIngamePopup.showVictoryScreen = true;
+			Game.ClickButton(0);
+			Assert.Equal(route, MenuController.GetInstance().GetSceneToLoad());
+			Assert.Equal(new Rect(286, 215, 400, 40), Game.Drawn("Record = 0.000").rect);
+			Assert.NotNull(Game.Drawn(route == "LevelMap01" ? "Next" : "Home").text);
+			if(game.isExtraChallenge()) game.setExtraChallenge(false); else game.setCameFromRecords(false);
+		}
+	}
 }

@@ -5,7 +5,6 @@ public class SoundTests {
 	[Fact]
 	public void GaugeButtonsMoveTheVolumeOneStepWithinItsRange() {
 		Game.Start();
-		Game.Camera();
 		GameObject plus = Game.Tappable("+", new Vector3(-2, 0, 0));
 		plus.AddComponent<GaugeButtonBehaviour>().increaseValue = true;
 		GameObject minus = Game.Tappable("-", new Vector3(2, 0, 0));
@@ -31,7 +30,6 @@ public class SoundTests {
 	[Fact]
 	public void MenuPlaysItsMusicAndEachTapPlaysEffect6UntilSoundIsOff() {
 		Game.Start();
-		Game.Camera();
 		GameObject button = Game.Tappable("button", Vector3.zero);
 		button.AddComponent<MenuNextBehaviour>();
 		MenuController menu = MenuController.GetInstance();
