@@ -29,6 +29,15 @@ static class Game {
 		return camera;
 	}
 
+	// World 1 level 1 chosen, then the scene loaded.
+	public static GameController Play(string scene) {
+		Start();
+		GameController game = GameController.GetInstance();
+		game.PlayLevel("1", "1");
+		Application.LoadLevel(scene);
+		return game;
+	}
+
 	// Two stars, the HUD and the overlays.
 	public static void Level() {
 		new GameObject("Star").tag = "Star";

@@ -19,17 +19,9 @@ public class GameControllerTests {
 		Assert.Equal(game.GetLevelTime(), Util.getLevelScore("World01-Level01"));
 	}
 
-	static GameController Level(string scene) {
-		Game.Start();
-		GameController game = GameController.GetInstance();
-		game.PlayLevel("1", "1");
-		Application.LoadLevel(scene);
-		return game;
-	}
-
 	[Fact]
 	public void CountdownRunsBeforeTheClockAndThePauseHoldsBoth() {
-		GameController game = Level("World01-Level01");
+		GameController game = Game.Play("World01-Level01");
 		EngineHost.Frame(0.5f);
 		Assert.Equal(2, game.getCountDownTimer());
 		game.setPauseGame(true);
@@ -48,7 +40,7 @@ public class GameControllerTests {
 	// World01 level 1: gold 10 s, silver 15, bronze 20.
 	[Fact]
 	public void MedalTiersEndAtTheirTimes() {
-		GameController game = Level("World01-Level01");
+		GameController game = Game.Play("World01-Level01");
 		for(int i = 0; i < 3; i++) EngineHost.Frame(1f);
 		float[] steps = { 10f, 0.5f, 4.5f, 0.5f, 4.5f, 0.5f };
 		int[] medals = { 3, 2, 2, 1, 1, 0 };
@@ -60,7 +52,7 @@ public class GameControllerTests {
 
 	[Fact]
 	public void NextLevelIsTheNextOneTheNextWorldsFirstOrTheMap() {
-		GameController game = Level("World01-Level01");
+		GameController game = Game.Play("World01-Level01");
 		game.PlayNextLevel();
 		Assert.Equal("LevelMap01", MenuController.GetInstance().GetSceneToLoad());
 		Util.saveLevelScore("World01-Level01", 20f);
@@ -79,7 +71,7 @@ public class GameControllerTests {
 
 	[Fact]
 	public void GivingUpStopsTheClockAndLowersTheOverlays() {
-		GameController game = Level("World01-Level01");
+		GameController game = Game.Play("World01-Level01");
 		for(int i = 0; i < 4; i++) EngineHost.Frame(1f);
 		MenuIngamePopup.showTryAgainScreen = MenuIngamePopup.showVictoryScreen = true;
 		game.lostLevel();

@@ -2,17 +2,9 @@ using Xunit;
 using UnityEngine;
 
 public class LevelTests {
-	static GameController Level(string scene) {
-		Game.Start();
-		GameController game = GameController.GetInstance();
-		game.PlayLevel("1", "1");
-		Application.LoadLevel(scene);
-		return game;
-	}
-
 	[Fact]
 	public void HudShowsStarsTimeInMedalColoursCountdownAndHints() {
-		Level("World01-Level01");
+		Game.Play("World01-Level01");
 		EngineHost.Frame(0.5f);
 		Assert.Equal("0/2", Game.Drawn("0/2").text);
 		Assert.Equal(new Color(1f, 0.73f, 0.19f), Game.Drawn("00:00.000").color);
@@ -30,7 +22,7 @@ public class LevelTests {
 
 	[Fact]
 	public void VictoryShowsRecordYourTimeAndMedalThenNextPlaysTheNextLevel() {
-		GameController game = Level("World01-Level01");
+		GameController game = Game.Play("World01-Level01");
 		Util.saveLevelScore("World01-Level01", 9f);
 		for(int i = 0; i < 3; i++) EngineHost.Frame(1f);
 		foreach(GameObject star in GameObject.FindGameObjectsWithTag("Star")) star.active = false;
@@ -47,7 +39,7 @@ public class LevelTests {
 
 	[Fact]
 	public void PauseAndTryAgainResumeRestartAndGiveUp() {
-		GameController game = Level("World01-Level01");
+		GameController game = Game.Play("World01-Level01");
 		EngineHost.Frame(3f);
 		game.setPauseGame(true);
 		Game.ClickButton(0);
@@ -71,7 +63,7 @@ public class LevelTests {
 
 	[Fact]
 	public void TryAgainComesBeforeVictoryAndVictoryBeforePause() {
-		Level("World01-Level01");
+		Game.Play("World01-Level01");
 		MenuIngamePopup.showTryAgainScreen = MenuIngamePopup.showVictoryScreen = MenuIngamePopup.showPauseMenu = true;
 		EngineHost.Frame();
 		Assert.Equal(new[] { "Try Again", null, null }, new[] { Game.Drawn("Try Again").text, Game.Drawn("Victory").text, Game.Drawn("Paused").text });
@@ -86,7 +78,7 @@ public class LevelTests {
 	// At 1280x800 the victory record sits at a fixed place.
 	[Fact]
 	public void VictoryGoesToExtraChallengesThenRecordsThenTheNextLevel() {
-		GameController game = Level("World01-Level01");
+		GameController game = Game.Play("World01-Level01");
 		Screen.width = 1280;
 		Screen.height = 800;
 		game.setExtraChallenge(true);

@@ -70,13 +70,12 @@ namespace UnityEngine {
 
 		public static void Press(float x, float y) {
 			Input.mousePosition = new Vector3(x, Screen.height - y, 0);
-			Input.mouseDown = Input.mouseHeld = true;
+			Input.mouseDown = true;
 		}
 
 		public static void Release(float x, float y) {
 			Input.mousePosition = new Vector3(x, Screen.height - y, 0);
 			Input.mouseUp = true;
-			Input.mouseHeld = false;
 		}
 
 		public static void Key(KeyCode key) {
@@ -132,13 +131,12 @@ namespace UnityEngine {
 		public static Vector3 acceleration;
 		public static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static readonly HashSet<string> buttons = new HashSet<string>();
-		internal static bool mouseDown, mouseUp, mouseHeld;
+		internal static bool mouseDown, mouseUp;
 		internal static KeyCode keyDown = KeyCode.None;
 
 		public static bool GetKeyDown(KeyCode key) { return keyDown == key; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
-		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
 		public static bool GetButton(string name) { return buttons.Contains(name); }
 
 		public static float GetAxis(string name) {
@@ -153,7 +151,6 @@ namespace UnityEngine {
 
 		internal static void Reset() {
 			EndFrame();
-			mouseHeld = false;
 			mousePosition = acceleration = Vector3.zero;
 			axes.Clear();
 			buttons.Clear();
