@@ -46,14 +46,17 @@ namespace UnityEngine {
 					b.Send("Start");
 				}
 			}
-			foreach(MonoBehaviour b in Running()) {
-				if(Runs(b) && b.started) b.Send("Update");
-			}
+			Broadcast("Update");
 			GUI.BeginFrame();
-			foreach(MonoBehaviour b in Running()) {
-				if(Runs(b) && b.started) b.Send("OnGUI");
-			}
+			Broadcast("OnGUI");
 			Input.EndFrame();
+		}
+
+		// Each behaviour is checked when its turn comes, as a scene may load in the middle of the pass.
+		private static void Broadcast(string message) {
+			foreach(MonoBehaviour b in Running()) {
+				if(Runs(b) && b.started) b.Send(message);
+			}
 		}
 
 		public static void Wait(float seconds) {
