@@ -59,6 +59,12 @@ public class LevelTests {
 		Game.ClickButton(1);
 		Assert.False(MenuIngamePopup.showTryAgainScreen);
 		Assert.Equal("MenuScene", MenuController.GetInstance().GetSceneToLoad());
+		Assert.Contains("Flurry: IGM - desistiu do level - scene:World01-Level01", EngineHost.Log);
+		Application.LoadLevel("World01-Level01");
+		game.setPauseGame(true);
+		Game.ClickButton(2);
+		Assert.Equal("Loading", Application.loadedLevelName);
+		Assert.Contains("Flurry: IGM - To:MainMenu From scene:World01-Level01", EngineHost.Log);
 	}
 
 	[Fact]

@@ -21,6 +21,7 @@ namespace UnityEngine {
 		public static readonly List<string> Log = new List<string>();
 		public static readonly List<string> Played = new List<string>();
 		public static bool QuitRequested;
+		internal static bool inFrame;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 
 		public static void Reset() {
@@ -29,7 +30,8 @@ namespace UnityEngine {
 			Drawn.Clear();
 			Log.Clear();
 			Played.Clear();
-			QuitRequested = false;
+			QuitRequested = inFrame = false;
+			Application.held = null;
 			PlayerPrefs.DeleteAll();
 			Input.Reset();
 			Application.loadedLevelName = string.Empty;
@@ -38,8 +40,10 @@ namespace UnityEngine {
 		}
 
 		// Start once before the first Update, then Update and OnGUI, for enabled behaviours on active objects.
+		// A scene asked for during the frame loads when the frame ends.
 		public static void Frame(float deltaTime = 0.02f) {
 			Time.deltaTime = deltaTime;
+			inFrame = true;
 			foreach(MonoBehaviour b in Running()) {
 				if(Runs(b) && !b.started) {
 					b.started = true;
@@ -50,9 +54,15 @@ namespace UnityEngine {
 			GUI.BeginFrame();
 			Broadcast("OnGUI");
 			Input.EndFrame();
+			inFrame = false;
+			if(Application.held != null) {
+				string name = Application.held;
+				Application.held = null;
+				Application.LoadLevel(name);
+			}
 		}
 
-		// Each behaviour is checked when its turn comes, as a scene may load in the middle of the pass.
+		// Each behaviour is checked when its turn comes, as one earlier in the pass may turn it off.
 		private static void Broadcast(string message) {
 			foreach(MonoBehaviour b in Running()) {
 				if(Runs(b) && b.started) b.Send(message);
@@ -104,9 +114,15 @@ namespace UnityEngine {
 	public static class Application {
 		public static string loadedLevelName = string.Empty;
 		private static readonly List<string> levels = new List<string>();
+		internal static string held;
 
-		// The objects not kept by DontDestroyOnLoad go, the host builds the scene, the kept ones hear of it.
+		// Asked during a frame, the load waits for the frame's end and the last scene asked stands.
+		// Then the objects not kept by DontDestroyOnLoad go, the host builds the scene, the kept ones hear of it.
 		public static void LoadLevel(string name) {
+			if(EngineHost.inFrame) {
+				held = name;
+				return;
+			}
 			loadedLevelName = name;
 			foreach(GameObject go in EngineHost.objects.ToArray()) {
 				if(!go.kept) go.Destroy();
