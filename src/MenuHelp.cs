@@ -124,7 +124,7 @@ public class MenuHelp : MonoBehaviour {
 			normalColor = helpTextStyle.normal.textColor;
 			helpTextStyle.normal.textColor = Color.white;
 			for(int i = 0; i < helpStr.Length; i++) {
-				float yPos = helpTextRect.y + helpFontHeight*i - swipeCtrl.smoothValue.y*helpTextRect.height;
+				float yPos = helpTextRect.y + helpFontHeight*i - swipeCtrl.smoothValue.y*helpFontHeight;
 				if(yPos >= helpTextRect.y && yPos <= helpTextRect.y + helpTextRect.height)
 					GUI.Label(new Rect(helpTextRect.x, yPos, helpTextRect.width, helpFontHeight), helpStr[i], helpTextStyle);
 			}
@@ -151,7 +151,7 @@ public class MenuHelp : MonoBehaviour {
 				helpTextStyle.normal.textColor = Color.white;
 				// Draws at most maxLinesDisplayed-2 lines, which is 4 with the defaults.
 				for(int i = initialLine; i < initialLine+maxLinesDisplayed-2 && i < helpStr.Length; i++) {
-					GUI.Label(new Rect(helpTextRect.x, helpTextRect.y + helpFontHeight*(i)-swipeCtrl.smoothValue.y*helpTextRect.height, helpTextRect.width, helpFontHeight), helpStr[i], helpTextStyle);
+					GUI.Label(new Rect(helpTextRect.x, helpTextRect.y + helpFontHeight*(i)-swipeCtrl.smoothValue.y*helpFontHeight, helpTextRect.width, helpFontHeight), helpStr[i], helpTextStyle);
 					
 				}
 				helpTextStyle.normal.textColor = normalColor;

@@ -198,8 +198,10 @@ public class MenuTests {
 		string[] lines = help.helpTexts.text.Split('\n');
 		EngineHost.Frame();
 		Assert.Equal(lines[0], FirstHelpLine(lines));
+		Rect top = Game.Drawn(lines[0]).rect;
 		Swipe(500, 300);
 		Assert.Equal(lines[1], FirstHelpLine(lines));
+		Assert.Equal(top.y, Game.Drawn(lines[1]).rect.y, 1);
 		for(int i = 0; i < 3; i++) Swipe(700, 100);
 		Assert.Equal(lines[lines.Length - 1], FirstHelpLine(lines));
 		for(int i = 0; i < 3; i++) Swipe(100, 700);
