@@ -71,12 +71,12 @@ public class FloatingBehaviour : MonoBehaviour {
 			
 		}
 		
-		if(move.x > 0 && (move.x + transform.position.x < accelerometerBox.x)
-			|| move.x < 0 && (move.x + transform.position.x > accelerometerBox.xMax)) {
+		if(move.x < 0 && (move.x + transform.position.x < accelerometerBox.x)
+			|| move.x > 0 && (move.x + transform.position.x > accelerometerBox.xMax)) {
 			move.x = 0;
 		}
-		if(move.z < 0 && (-move.z + transform.position.z > accelerometerBox.y)
-			|| move.z > 0 && (-move.z + transform.position.z < accelerometerBox.y - accelerometerBox.height)) {
+		if(move.z < 0 && (move.z + transform.position.z < accelerometerBox.y)
+			|| move.z > 0 && (move.z + transform.position.z > accelerometerBox.yMax)) {
 			move.z = 0;
 		}
 		

@@ -39,8 +39,8 @@ public class LoadingBehaviour : MonoBehaviour {
 		} else if(sceneToLoad.Equals("World01-Level05")) {
 			textToDisplay = tipText[5];
 		} else {
-			// Other scenes get a random tip; Random.value below 1 keeps the index within range.
-			textToDisplay = tipText[(int)(Random.value * tipText.Length)];
+			// Other scenes get a random tip; Random.value may be exactly 1, so the index is clamped to the last tip.
+			textToDisplay = tipText[Mathf.Clamp((int)(Random.value * tipText.Length), 0, tipText.Length - 1)];
 		}
 		go.GetComponent<TextMesh>().renderer.material.color = Color.white;
 		go.GetComponent<TextMesh>().text = textToDisplay;
@@ -76,6 +76,7 @@ public class LoadingBehaviour : MonoBehaviour {
 				Debug.Log(line);
 				line=reader.ReadLine();
 			}
+			reader.Close();
 		}
 		else
 		{
