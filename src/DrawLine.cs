@@ -10,7 +10,7 @@ public class DrawLine : MonoBehaviour {
 	/// <summary>
 	/// Colour channels given as byte values divided by 255.
 	/// </summary>
-	Color lineColorSmall = new Color((float)180/(float)255, (float)255/(float)255,(float)1/(float)255 , 0.1f);
+	Color lineColorSmall = new Color(180f/255f, 255f/255f, 1f/255f, 0.1f);
 	float speed = 100.0f;
 
 	int canvasIndex;

@@ -25,7 +25,7 @@ public class HUDBehaviour : MonoBehaviour {
 	// Use this for initialization
 		
 	void Start () {
-		mGameController = GameController.GetInstance() as GameController;
+		mGameController = GameController.GetInstance();
 		timeRect = new Rect(10, 10, 400, 128);
 		starImageRect = new Rect(Screen.width-320, 00, 64, 64);
 		starCountRect = new Rect(Screen.width-200, 10, 200, 128);

@@ -22,7 +22,7 @@ public class LevelSelector : MonoBehaviour {
 		Vector3 screenPoint = Camera.main.WorldToScreenPoint(transform.position);
 		// The label rectangle takes the GUI origin at top-left, so the screen y is flipped.
 		labelRect = new Rect(screenPoint.x + 10, (Screen.height - screenPoint.y) - 20, 100, 100);
-		gameController = GameController.GetInstance() as GameController;
+		gameController = GameController.GetInstance();
 		soundController = SoundManager.GetInstance();
 
 		TextMesh txt = GetComponentInChildren<TextMesh>();

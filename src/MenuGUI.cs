@@ -22,7 +22,7 @@ public class MenuGUI : MonoBehaviour {
     // Use this for initialization
 	void Start () {
         currentSelection = -1;
-        menuController = MenuController.GetInstance() as MenuController;
+        menuController = MenuController.GetInstance();
 
 	}
 	

@@ -60,8 +60,8 @@ public class MenuHelp : MonoBehaviour {
 		
 		helpStr = helpTexts.text.Split('\n');
 		
-		xAspectRatio = (float)Screen.width / (float)Constants.DEFAULT_IPAD_SCREEN_WIDTH;
-		yAspectRatio = (float)Screen.height / (float)Constants.DEFAULT_IPAD_SCREEN_HEIGHT;
+		xAspectRatio = (float)Screen.width / Constants.DEFAULT_IPAD_SCREEN_WIDTH;
+		yAspectRatio = (float)Screen.height / Constants.DEFAULT_IPAD_SCREEN_HEIGHT;
 		xAspectRatio = 0.74f; //this is because the virtual screen (for the matrix) is bigger in x compared to y
 		yAspectRatio = 0.74f;
 		buttonWidth = (xAspectRatio >= 1f)? Constants.IGM_BUTTON_WIDTH : Constants.IGM_BUTTON_WIDTH*xAspectRatio;
