@@ -51,7 +51,7 @@ public class MenuIngamePopup : MonoBehaviour {
         yAspectRatio = (float)Screen.height / Constants.DEFAULT_IPAD_SCREEN_HEIGHT;
 
         //doing tests to define which aspect ratio to use
-        if (Screen.width == 480 && Screen.height == 320) {
+        if (Screen.width == Constants.ANDROID_SCREEN_480x320_WIDTH && Screen.height == Constants.ANDROID_SCREEN_480x320_HEIGHT) {
             screenType = Constants.ANDROID_SCREEN_480x320;
         } else if (Screen.width == 800 && Screen.height == 480) {
             screenType = Constants.ANDROID_SCREEN_800x480;

@@ -103,7 +103,7 @@ public class Util : MonoBehaviour
 		}
 		else
 		{
-			float lastLevelScore = PlayerPrefs.GetFloat(string.Format("World{0:D2}-Level{1:D2}-score", world - 1, 10));
+			float lastLevelScore = PlayerPrefs.GetFloat(string.Format("World{0:D2}-Level{1:D2}-score", world - 1, Constants.MAX_LEVEL_PER_WORLD));
 
 			if (lastLevelScore > 0)
 			{
